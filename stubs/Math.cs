@@ -124,7 +124,7 @@ namespace UnityEngine
         {
             double d = radians * 180 / Math.PI % 360;
             if (d < 0) d += 360;
-            return (float)d;
+            return d == 0 ? 0 : (float)d;
         }
 
         public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }

@@ -109,6 +109,14 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in components)
+                if (c is T && !c.destroyed) found.Add((T)(object)c);
+            return found.ToArray();
+        }
+
         public T GetComponentInChildren<T>()
         {
             T[] all = GetComponentsInChildren<T>();
