@@ -115,11 +115,13 @@ public static class Host
         Step(new KeyCode[0], 0, 0);
     }
 
+    /// <summary>An object by name, the active one first, else one that is not active.</summary>
     static GameObject FindAny(string name)
     {
+        GameObject found = GameObject.Find(name);
         foreach (GameObject go in Engine.Objects)
-            if (go.name == name) return go;
-        return null;
+            if (found == null && go.name == name) found = go;
+        return found;
     }
 
     /// <summary>Prints the object and its children, each component with all its fields on a line.</summary>

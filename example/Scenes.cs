@@ -85,8 +85,8 @@ public static class Scenes
     static void LightSwitch(string name, float x, float z)
     {
         GameObject lightSwitch = Box(Obj(name, null, x, 1.2f, z), 0.2f, 0.2f, 0.2f);
-        Obj("Lamp", lightSwitch, 0, 1.3f, 0).AddComponent<Light>();
-        Obj("LampShade", lightSwitch, 0, 1.4f, 0).AddComponent<Renderer>().sharedMaterials = new[] { Mat("mat_lampGlow", new Color(1, 0.9f, 0.6f)) };
+        Obj(name + "Lamp", lightSwitch, 0, 1.3f, 0).AddComponent<Light>();
+        Obj(name + "Shade", lightSwitch, 0, 1.4f, 0).AddComponent<Renderer>().sharedMaterials = new[] { Mat("mat_lampGlow", new Color(1, 0.9f, 0.6f)) };
         lightSwitch.AddComponent<LightInteraction>();
     }
 

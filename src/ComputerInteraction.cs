@@ -55,6 +55,7 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
         PlayerController.secondCameraController.AddSecondCamera(PlayerController.playerLocation.position, PlayerController.playerLocation.forward);
         computerKeyboardInput.enabled = false;
         PlayerController.SetRaycasting(true);
+        PlayerController.firstPersonController.enabled = true;
         Destroy(pressEscToStop);
     }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Looping radio whose volume and muffling follow the player's zone each frame.
 /// </summary>
-public class JohannaRadio : MonoBehaviour
+public class JohannaRadio : MonoBehaviour, IInteractable
 {
     private AudioSource aSource;
     private AudioSource switchSource;

@@ -82,8 +82,11 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public LightType type = LightType.Point;
-        public float intensity = 1;
+        private float brightness = 1;
         public int cullingMask = -1;
+
+        /// <summary>Never below zero.</summary>
+        public float intensity { get { return brightness; } set { brightness = value < 0 ? 0 : value; } }
     }
 
     public class Shader : Object
