@@ -121,8 +121,8 @@ public class JobTests
         Assert.True(Vector3.Distance(second.transform.position, new Vector3(door.x - 1, door.y + 0.5f, door.z - 0.88f)) < 0.01f);
         Play.Run("wait 9");
         Assert.True(Play.Obj("Response3").activeSelf);
-        Play.Run("click Response1");
-        Assert.StartsWith("Hmm, kan ikke mindes", Play.Text("MessageText"));
+        Play.Run("click Response2");
+        Assert.StartsWith("Hmm, nej det kan godt ske", Play.Text("MessageText"));
         Assert.False(Play.Obj("Response3").activeSelf);
         // Asking to search her flat sends the player away (END).
         Play.Run("click Response1", "click Response1");
