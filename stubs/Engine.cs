@@ -366,7 +366,6 @@ namespace UnityEngine
 
         /// <summary>The length of the current frame.</summary>
         public static float deltaTime { get { return delta; } }
-        public static float time { get { return (float)Engine.time; } }
     }
 
     public static class Debug

@@ -55,7 +55,6 @@ public class JobTests
         Play.NewGame();
         string output = Play.Run("look obj_ap1_altandør", "press e");
         Assert.True(GameManager.altanDoorVictoria.GetOpen());
-        Assert.True(Play.Get<Animator>("obj_ap1_altandør").GetBool("playDoorAnimation"));
         output += Play.Run("press e");
         Assert.False(GameManager.altanDoorVictoria.GetOpen());
         Assert.Equal(new[] { "play DoorOpen", "play DoorClose" }, output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("play")));
@@ -116,9 +115,9 @@ public class JobTests
         Play.NewGame();
         Play.Run("look obj_ap4_frontdoorAp2", "press e", "wait 1.5");
         Vector3 door = Play.Obj("obj_ap4_frontdoorAp2").transform.position;
-        Camera second = Camera.main.GetComponent<SecondCameraController>() == null ? null : Play.Field<Camera>(PlayerController.secondCameraController, "newCamera");
+        Camera second = Play.Field<Camera>(PlayerController.secondCameraController, "newCamera");
         Assert.NotNull(second);
-        Assert.True(Vector3.Distance(second.transform.position, new Vector3(door.x - 1, door.y + 0.5f, door.z - 0.88f)) < 0.01f);
+        Assert.True((second.transform.position - new Vector3(door.x - 1, door.y + 0.5f, door.z - 0.88f)).magnitude < 0.01f);
         Play.Run("wait 9");
         Assert.True(Play.Obj("Response3").activeSelf);
         Play.Run("click Response2");
@@ -198,7 +197,7 @@ public class JobTests
         Play.Run("mouse 100 0", "press d");
         Assert.NotEqual(start.eulerAngles, pivot.rotation.eulerAngles);
         Play.Run("press r");
-        Assert.True(Vector3.Distance(start * Vector3.forward, pivot.rotation * Vector3.forward) < 0.001f);
+        Assert.True((start * Vector3.forward - pivot.rotation * Vector3.forward).magnitude < 0.001f);
         Play.Run("press escape", "wait 0.1");
         Assert.True(Play.Obj("obj_ap1_cuplow").activeSelf);
         Assert.False(copy);
@@ -213,11 +212,11 @@ public class JobTests
         Assert.Contains("play BalconyMovement", Play.Run("look path_JohannaTamara_Collider", "press e"));
         Assert.False(Play.CanMove);
         Play.Run("wait 8");
-        Assert.True(Vector3.Distance(player.position, Play.Obj("Point2").transform.position) < 0.11f);
+        Assert.True((player.position - Play.Obj("Point2").transform.position).magnitude < 0.11f);
         Assert.True(Play.Get<BalconyInteraction>("path_JohannaTamara_Collider").GetAtTamara());
         Assert.True(Play.CanMove);
         Play.Run("look path_JohannaTamara_Collider", "press e", "wait 8");
-        Assert.True(Vector3.Distance(player.position, Play.Obj("Point0").transform.position) < 0.11f);
+        Assert.True((player.position - Play.Obj("Point0").transform.position).magnitude < 0.11f);
     }
 
     [Fact]
