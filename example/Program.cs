@@ -101,13 +101,14 @@ public static class Host
         }
         Transform view = player.transform.Find("FirstPersonCharacter");
         Vector3 goal = target.transform.position;
-        Vector3 flat = new Vector3(goal.x - player.transform.position.x, 0, goal.z - player.transform.position.z);
+        Vector3 spot = new Vector3(goal.x, player.transform.position.y, goal.z);
+        Vector3 flat = spot - player.transform.position;
         if (!look)
-            player.transform.position = new Vector3(goal.x, player.transform.position.y, goal.z);
+            player.transform.position = spot;
         else
         {
             Vector3 direction = flat.sqrMagnitude > 1e-6f ? flat.normalized : player.transform.forward;
-            player.transform.position = new Vector3(goal.x, player.transform.position.y, goal.z) - direction * 1.5f;
+            player.transform.position = spot - direction * 1.5f;
             player.transform.rotation = Quaternion.LookRotation(direction);
             float pitch = (float)(Math.Atan2(view.position.y - goal.y, 1.5) * 180 / Math.PI);
             view.localRotation = Quaternion.Euler(pitch, 0, 0);
@@ -116,7 +117,7 @@ public static class Host
     }
 
     /// <summary>An object by name, the active one first, else one that is not active.</summary>
-    static GameObject FindAny(string name)
+    public static GameObject FindAny(string name)
     {
         GameObject found = GameObject.Find(name);
         foreach (GameObject go in Engine.Objects)

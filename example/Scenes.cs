@@ -158,8 +158,9 @@ public static class Scenes
 
         // Screen overlays.
         GameObject hud = Obj("HUD", null);
-        Obj("TrykT", hud).AddComponent<Image>().color = new Color(1, 1, 1, 0.5f);
-        hud.transform.Find("TrykT").gameObject.AddComponent<AlphaFlashing>();
+        GameObject trykT = Obj("TrykT", hud);
+        trykT.AddComponent<Image>().color = new Color(1, 1, 1, 0.5f);
+        trykT.AddComponent<AlphaFlashing>();
         Obj("HelpDot", hud).AddComponent<Image>();
         Obj("CurrentTimeInputField", hud).AddComponent<InputField>();
         GameObject intro = Obj("Intro", null);

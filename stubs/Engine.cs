@@ -32,14 +32,15 @@ namespace UnityEngine
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
         /// <summary>All objects of the scene, active or not, in the order they were made.</summary>
-        public static IEnumerable<GameObject> Objects { get { return SceneObjects(); } }
+        public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 
-        internal static List<GameObject> SceneObjects() { return new List<GameObject>(objects); }
+        /// <summary>The live list, for lookups that change nothing while they read it.</summary>
+        internal static List<GameObject> SceneObjects() { return objects; }
 
         /// <summary>Replaces the scene now with a freshly built one; its Awakes run once it stands.</summary>
         public static void LoadScene(string name)
         {
-            foreach (GameObject go in SceneObjects()) MarkDestroyed(go);
+            foreach (GameObject go in objects.ToArray()) MarkDestroyed(go);
             objects = new List<GameObject>();
             behaviours = new List<MonoBehaviour>();
             colliders = new List<Collider>();
@@ -126,15 +127,20 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>A script's method by name, private or public, declared in its class or a base class.</summary>
+        static MethodInfo Method(MonoBehaviour mb, string name, Type[] args)
+        {
+            MethodInfo m = null;
+            for (Type t = mb.GetType(); m == null && t != null; t = t.BaseType)
+                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, args, null);
+            return m;
+        }
+
         static T Message<T>(MonoBehaviour mb, string name) where T : class
         {
-            Type[] args = typeof(T) == typeof(Action) ? Type.EmptyTypes : new[] { typeof(Collider) };
-            for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, args, null);
-                if (m != null && m.ReturnType == typeof(void)) return (T)(object)Delegate.CreateDelegate(typeof(T), mb, m);
-            }
-            return null;
+            MethodInfo m = Method(mb, name, typeof(T) == typeof(Action) ? Type.EmptyTypes : new[] { typeof(Collider) });
+            if (m == null || m.ReturnType != typeof(void)) return null;
+            return (T)(object)Delegate.CreateDelegate(typeof(T), mb, m);
         }
 
         static void Awake(MonoBehaviour mb)
@@ -161,9 +167,7 @@ namespace UnityEngine
 
         internal static void AddInvoke(MonoBehaviour mb, string methodName, float delay, float rate)
         {
-            MethodInfo m = null;
-            for (Type t = mb.GetType(); m == null && t != null; t = t.BaseType)
-                m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            MethodInfo m = Method(mb, methodName, Type.EmptyTypes);
             if (m == null)
             {
                 Console.WriteLine("Trying to Invoke method: " + mb.GetType().Name + "." + methodName + " couldn't be called.");
@@ -235,23 +239,15 @@ namespace UnityEngine
                 if (player != null && !was)
                 {
                     touching.Add(trigger);
-                    foreach (MonoBehaviour mb in Scripts(trigger.gameObject)) Call(Bind(mb.triggerEnterMessage, player));
+                    foreach (MonoBehaviour mb in trigger.gameObject.GetComponents<MonoBehaviour>()) Call(Bind(mb.triggerEnterMessage, player));
                 }
                 else if (player == null && was)
                 {
                     touching.Remove(trigger);
                     Collider any = players.Count > 0 ? players[0] : null;
-                    foreach (MonoBehaviour mb in Scripts(trigger.gameObject)) Call(Bind(mb.triggerExitMessage, any));
+                    foreach (MonoBehaviour mb in trigger.gameObject.GetComponents<MonoBehaviour>()) Call(Bind(mb.triggerExitMessage, any));
                 }
             }
-        }
-
-        static List<MonoBehaviour> Scripts(GameObject go)
-        {
-            List<MonoBehaviour> found = new List<MonoBehaviour>();
-            foreach (Component c in go.components)
-                if (c is MonoBehaviour) found.Add((MonoBehaviour)c);
-            return found;
         }
 
         static Action Bind(Action<Collider> message, Collider other)

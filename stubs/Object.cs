@@ -134,8 +134,7 @@ namespace UnityEngine
         static void Collect<T>(GameObject go, List<T> found)
         {
             if (!go.activeInHierarchy) return;
-            foreach (Component c in go.components)
-                if (c is T && !c.destroyed) found.Add((T)(object)c);
+            found.AddRange(go.GetComponents<T>());
             foreach (Transform child in go.transform)
                 Collect(child.gameObject, found);
         }

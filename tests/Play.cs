@@ -13,13 +13,18 @@ public static class Play
     /// <summary>Runs the commands and returns what the game printed.</summary>
     public static string Run(params string[] lines)
     {
+        return Capture(() =>
+        {
+            foreach (string line in lines) Host.Run(line);
+        });
+    }
+
+    static string Capture(Action play)
+    {
         StringWriter output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);
-        try
-        {
-            foreach (string line in lines) Host.Run(line);
-        }
+        try { play(); }
         finally { Console.SetOut(console); }
         return output.ToString();
     }
@@ -29,20 +34,10 @@ public static class Play
     {
         // The dialogue's input lock is static and outlives a scene, as it does in the game.
         typeof(InputController).GetField("inputLock", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        StringWriter output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try { Host.Start(); }
-        finally { Console.SetOut(console); }
-        return output + Run("click NewGame", "wait 1.2") + (intro ? Run("wait 30", "press e", "wait 1.5") : "");
+        return Capture(Host.Start) + Run("click NewGame", "wait 1.2") + (intro ? Run("wait 30", "press e", "wait 1.5") : "");
     }
 
-    public static GameObject Obj(string name)
-    {
-        foreach (GameObject go in Engine.Objects)
-            if (go.name == name) return go;
-        return null;
-    }
+    public static GameObject Obj(string name) { return Host.FindAny(name); }
 
     public static T Get<T>(string name) { return Obj(name).GetComponent<T>(); }
 
