@@ -83,10 +83,10 @@ namespace UnityEngine
             localRotationValue = localRotationValue * Quaternion.Euler(xAngle, yAngle, zAngle);
         }
 
-        /// <summary>Turns in place by angle degrees about a world axis through the object.</summary>
+        /// <summary>Turns in place by angle radians about a world axis through the object.</summary>
         public void RotateAround(Vector3 axis, float angle)
         {
-            rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+            rotation = Quaternion.AngleAxis(angle * 180f / (float)System.Math.PI, axis) * rotation;
         }
 
         /// <summary>A descendant by name or path, whether active or not.</summary>

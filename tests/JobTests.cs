@@ -194,8 +194,11 @@ public class JobTests
         Assert.False(Play.CanMove);
         Transform pivot = copy.transform.parent;
         Quaternion start = pivot.rotation;
-        Play.Run("mouse 100 0", "press d");
-        Assert.NotEqual(start.eulerAngles, pivot.rotation.eulerAngles);
+        Vector3 up = Camera.main.transform.up;
+        Play.Run("mouse 10 0");
+        Vector3 expected = Quaternion.AngleAxis(-0.5f * 180f / (float)System.Math.PI, up) * start * Vector3.forward;
+        Assert.True((expected - pivot.rotation * Vector3.forward).magnitude < 0.001f);
+        Play.Run("press d");
         Play.Run("press r");
         Assert.True((start * Vector3.forward - pivot.rotation * Vector3.forward).magnitude < 0.001f);
         Play.Run("press escape", "wait 0.1");
