@@ -13,6 +13,9 @@ namespace UnityEngine
         public Vector3 center;
         public Vector3 size = Vector3.one;
 
+        /// <summary>Enabled and on an active object: only then is it hit or touched.</summary>
+        internal bool Active { get { return enabled && gameObject.activeInHierarchy; } }
+
         Vector3 Min { get { return transform.position + center - size / 2; } }
         Vector3 Max { get { return transform.position + center + size / 2; } }
 

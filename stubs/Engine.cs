@@ -227,12 +227,12 @@ namespace UnityEngine
         {
             List<Collider> players = new List<Collider>();
             foreach (Collider c in colliders)
-                if (c.enabled && !c.destroyed && c.gameObject.activeInHierarchy && c.GetComponent<FirstPersonController>() != null) players.Add(c);
+                if (c.Active && c.GetComponent<FirstPersonController>() != null) players.Add(c);
             foreach (Collider trigger in colliders.ToArray())
             {
-                if (!trigger.isTrigger || trigger.destroyed) continue;
+                if (!trigger.isTrigger) continue;
                 Collider player = null;
-                if (trigger.enabled && trigger.gameObject.activeInHierarchy)
+                if (trigger.Active)
                     foreach (Collider p in players)
                         if (p != trigger && p.Overlaps(trigger)) { player = p; break; }
                 bool was = touching.Contains(trigger);

@@ -65,10 +65,10 @@ namespace UnityEngine
         {
             List<RaycastHit> hits = new List<RaycastHit>();
             Vector3 d = direction.normalized;
-            foreach (Collider c in Engine.Colliders().ToArray())
+            foreach (Collider c in Engine.Colliders())
             {
                 // Layer 2 is Ignore Raycast; a collider holding the origin is not hit from inside.
-                if (!c.enabled || c.destroyed || !c.gameObject.activeInHierarchy || c.gameObject.layer == 2 || c.Contains(origin)) continue;
+                if (!c.Active || c.gameObject.layer == 2 || c.Contains(origin)) continue;
                 float distance;
                 if (c.Intersects(origin, d, out distance) && distance <= maxDistance)
                     hits.Add(new RaycastHit { hitCollider = c, hitDistance = distance });

@@ -198,8 +198,7 @@ public class JobTests
         Play.Run("mouse 10 0");
         Vector3 expected = Quaternion.AngleAxis(-0.5f * 180f / (float)System.Math.PI, up) * start * Vector3.forward;
         Assert.True((expected - pivot.rotation * Vector3.forward).magnitude < 0.001f);
-        Play.Run("press d");
-        Play.Run("press r");
+        Play.Run("press d", "press r");
         Assert.True((start * Vector3.forward - pivot.rotation * Vector3.forward).magnitude < 0.001f);
         Play.Run("press escape", "wait 0.1");
         Assert.True(Play.Obj("obj_ap1_cuplow").activeSelf);
