@@ -87,9 +87,12 @@ public class AdminManager : MonoBehaviour
 
             if(currentTimeInputField.activeSelf == true)
             {
-                // Int32.Parse throws on empty or non-numeric text, so only whole numbers should be
-                // typed here.
-                GameManager.timeManager.SetCurrentTime(System.Int32.Parse(currentTimeInputField.GetComponent<InputField>().text));
+                // Empty or non-numeric text leaves the time as it was.
+                int typedTime;
+                if (System.Int32.TryParse(currentTimeInputField.GetComponent<InputField>().text, out typedTime))
+                {
+                    GameManager.timeManager.SetCurrentTime(typedTime);
+                }
             }
             else
             {

@@ -84,9 +84,9 @@ public class ComputerKeyboardInput : MonoBehaviour
             // all added.
             if(Input.GetKeyDown(vKey) && IsKeyALetterOrNumber(vKey, true))
             {
-                // Appends the enum name, e.g. "A"; digit keys are named like "Alpha1", which fail
-                // the number parse.
-                enteredPassword += vKey;
+                // Appends the enum name, e.g. "A"; digit keys such as "Alpha1" or "Keypad1" append
+                // their digit.
+                enteredPassword += vKey.ToString().Replace("Alpha", "").Replace("Keypad", "");
             }
         }
     }
@@ -108,8 +108,8 @@ public class ComputerKeyboardInput : MonoBehaviour
         if (withNumber == true)
         {            
             int inputKeyToInt;
-            // Succeeds only for KeyCode names that are plain numbers.
-            bool result = System.Int32.TryParse(vKey.ToString(), out inputKeyToInt);
+            // Succeeds for the digit keys, whose names are a number after "Alpha" or "Keypad".
+            bool result = System.Int32.TryParse(vKey.ToString().Replace("Alpha", "").Replace("Keypad", ""), out inputKeyToInt);
 
             if (result)
             {

@@ -87,10 +87,11 @@ public class MobilePinScript : MonoBehaviour
 
     void CheckKeyPress()
     {
-        // Scans every KeyCode each frame, so several digits pressed in one frame are all added.
+        // Scans every KeyCode each frame, so several digits pressed in one frame are all added,
+        // up to the fourth.
         foreach (KeyCode vKey in System.Enum.GetValues(typeof(KeyCode)))
         {
-            if (Input.GetKeyDown(vKey) && AcceptedKey(vKey))
+            if (Input.GetKeyDown(vKey) && AcceptedKey(vKey) && currentMark < pressedCode.Length)
                 AddMark(vKey);
         }
     }
@@ -121,7 +122,7 @@ public class MobilePinScript : MonoBehaviour
     {
         wrongPin.SetActive(false);
 
-        // Index stays below 4 because Update checks the code as soon as currentMark reaches 4.
+        // Index stays below 4 because CheckKeyPress adds no digit once currentMark reaches 4.
         pinMarks[currentMark].SetActive(true);
         pressedCode[currentMark] = vKey;
         currentMark++;

@@ -37,11 +37,11 @@ public class MovementPath : MonoBehaviour
                 movingTo = 0;
             }
 
-            // A value of 3 turns direction back, which assumes a path of four points.
-            if (movingTo == 3)
+            // Stepping past the last point turns direction back from the last point.
+            if (movingTo == PathSequence.Length)
             {
                 movementDirection = -1;
-                movingTo = 2;
+                movingTo = PathSequence.Length - 1;
             }
 
             yield return PathSequence[movingTo];

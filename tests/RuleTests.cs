@@ -130,16 +130,19 @@ public class RuleTests
         Assert.False(Play.CanMove);
     }
 
-    [Fact]
-    public void BalconyPathGoesOutAndBackOverItsPoints()
+    [Theory]
+    [InlineData("abc", "abccba")]
+    [InlineData("abcd", "abcddcba")]
+    public void BalconyPathGoesOutAndBackOverItsPoints(string points, string expected)
     {
         GameObject go = new GameObject("path");
         MovementPath path = go.AddComponent<MovementPath>();
-        path.PathSequence = new[] { new GameObject("a").transform, new GameObject("b").transform, new GameObject("c").transform };
-        List<string> visited = new List<string>();
-        IEnumerator<Transform> points = path.GetNextPathPoint();
-        while (points.MoveNext()) visited.Add(points.Current.name);
-        Assert.Equal(new[] { "a", "b", "c", "c", "b", "a" }, visited);
+        path.PathSequence = new Transform[points.Length];
+        for (int i = 0; i < points.Length; i++) path.PathSequence[i] = new GameObject(points[i].ToString()).transform;
+        string visited = "";
+        IEnumerator<Transform> next = path.GetNextPathPoint();
+        while (next.MoveNext()) visited += next.Current.name;
+        Assert.Equal(expected, visited);
         Assert.Equal(1, path.movementDirection);
     }
 }
