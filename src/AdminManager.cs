@@ -28,10 +28,10 @@ public class AdminManager : MonoBehaviour
         ChangeCurrentTime();
         ChangeFlashlight();
 
-        helpDot = GameObject.Find("HelpDot").gameObject;
+        helpDot = GameObject.Find("HelpDot");
         helpDot.SetActive(false);
 
-        currentTimeInputField = GameObject.Find("CurrentTimeInputField").gameObject;
+        currentTimeInputField = GameObject.Find("CurrentTimeInputField");
         currentTimeInputField.SetActive(false);
     }
 
@@ -40,10 +40,10 @@ public class AdminManager : MonoBehaviour
         if (hideFlashLight)
         {
             flashlights = new GameObject[2];
-            flashlights[0] = GameObject.Find("FlashLight1").gameObject;
+            flashlights[0] = GameObject.Find("FlashLight1");
             flashlights[0].SetActive(false);
 
-            flashlights[1] = GameObject.Find("FlashLight2").gameObject;
+            flashlights[1] = GameObject.Find("FlashLight2");
             flashlights[1].SetActive(false);
         }
     }
@@ -55,7 +55,7 @@ public class AdminManager : MonoBehaviour
 
     private void ChangeIntro()
     {
-        introObject = GameObject.Find("Intro").gameObject;
+        introObject = GameObject.Find("Intro");
 
         if (hideIntro == true)
         {

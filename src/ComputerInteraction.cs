@@ -15,14 +15,14 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
 
 	void Start ()
     {
-        computerScreen = (gameObject.transform.Find(gameObject.name + "Screen")).gameObject;
+        computerScreen = gameObject.transform.Find(gameObject.name + "Screen").gameObject;
         // The seventh character of the object name is the apartment digit, so names must follow
         // the obj_apN pattern.
         c = gameObject.name[6];
 
         string processedObjectToFind = "obj_ap" + c + "_ComputerInteractionComponents/obj_ap" + c + "_ComputerCanvas/obj_ap" + c + "_loginScreen/obj_ap" + c + "_loginInputField";
 
-        computerKeyboardInput = (computerScreen.transform.Find(processedObjectToFind)).gameObject.AddComponent<ComputerKeyboardInput>();
+        computerKeyboardInput = computerScreen.transform.Find(processedObjectToFind).gameObject.AddComponent<ComputerKeyboardInput>();
         computerKeyboardInput.computerInteractionParent = this;
         // Stays disabled until Interact, so keystrokes are captured only while the player is at
         // the screen.
@@ -61,7 +61,7 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
 
     public void Interact()
     {
-        Transform computerInteractionComponents = (computerScreen.transform.Find("obj_ap" + c + "_ComputerInteractionComponents")).transform;
+        Transform computerInteractionComponents = computerScreen.transform.Find("obj_ap" + c + "_ComputerInteractionComponents");
 
         PlayerController.firstPersonController.enabled = false;
         computerKeyboardInput.enabled = true;

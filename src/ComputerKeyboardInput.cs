@@ -67,8 +67,8 @@ public class ComputerKeyboardInput : MonoBehaviour
         // name.
         char c = gameObject.name[6];
 
-        (transform.parent.transform.parent.transform.Find("obj_ap" + c +"_ComputerbaggrundImage")).gameObject.SetActive(true);
-        (gameObject.transform.parent).gameObject.SetActive(false);
+        transform.parent.parent.Find("obj_ap" + c +"_ComputerbaggrundImage").gameObject.SetActive(true);
+        gameObject.transform.parent.gameObject.SetActive(false);
     }
 
     private void End()

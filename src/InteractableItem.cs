@@ -73,12 +73,12 @@ public class InteractableItem : MonoBehaviour, IInteractable
 
     private void AddEdgeDectection(GameObject gameObj)
     {
-        EdgeDetection edgeDetect = gameObj.gameObject.AddComponent<EdgeDetection>();
+        EdgeDetection edgeDetect = gameObj.AddComponent<EdgeDetection>();
         edgeDetect.mode = EdgeDetection.EdgeDetectMode.RobertsCrossDepthNormals;
         edgeDetect.sensitivityNormals = 0.6f;
         edgeDetect.edgeDetectShader = Shader.Find("Hidden/EdgeDetect");
 
-        Antialiasing aAlias = gameObj.gameObject.AddComponent<Antialiasing>();
+        Antialiasing aAlias = gameObj.AddComponent<Antialiasing>();
         aAlias.ssaaShader = Shader.Find("Hidden/SSAA");
         aAlias.dlaaShader = Shader.Find("Hidden/DLAA");
         aAlias.nfaaShader = Shader.Find("Hidden/NFAA");
@@ -114,8 +114,8 @@ public class InteractableItem : MonoBehaviour, IInteractable
 
         // Layer 8 keeps the copy out of the main raycast, which only accepts layer 0, and puts it
         // in the overlay camera's mask.
-        newModel.gameObject.layer = 8;
-        newModel.gameObject.isStatic = false;
+        newModel.layer = 8;
+        newModel.isStatic = false;
 
         // Zero means "not set in the Inspector" and leaves the scale unchanged; 2 doubles every
         // axis.

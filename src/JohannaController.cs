@@ -22,13 +22,13 @@ public class JohannaController : MonoBehaviour
         aClip = (AudioClip)Resources.Load("Sounds/JohannaWorking");
         aClipSwitch = (AudioClip)Resources.Load("Sounds/LightSwitch");
 
-        aSource = coffeeBrewer.AddComponent<AudioSource>() as AudioSource;
+        aSource = coffeeBrewer.AddComponent<AudioSource>();
         aSource.clip = aClip;
         aSource.spatialBlend = 1;
         aSource.rolloffMode = AudioRolloffMode.Linear;
         aSource.maxDistance = 10f;
 
-        aSourceSwitch = coffeeBrewer.AddComponent<AudioSource>() as AudioSource;
+        aSourceSwitch = coffeeBrewer.AddComponent<AudioSource>();
         aSourceSwitch.clip = aClipSwitch;
         aSourceSwitch.spatialBlend = 1;
         aSourceSwitch.rolloffMode = AudioRolloffMode.Linear;

@@ -61,7 +61,7 @@ public class LightInteraction : MonoBehaviour, IInteractable
             turnOn = true;
         }
 
-        aSource = gameObject.AddComponent<AudioSource>() as AudioSource;
+        aSource = gameObject.AddComponent<AudioSource>();
         aSource.loop = false;
         aSource.clip = (AudioClip)Resources.Load("Sounds/LightSwitch");
         aSource.spatialBlend = 1;

@@ -37,7 +37,7 @@ public class MobilePinScript : MonoBehaviour
    
         wrongPin = transform.Find("Text_WrongPin").gameObject;
 
-        smsScreen = transform.parent.transform.Find("Picture_SMSScreen").gameObject;
+        smsScreen = transform.parent.Find("Picture_SMSScreen").gameObject;
 
         smsScreen.SetActive(false);
         wrongPin.SetActive(false);

@@ -56,7 +56,7 @@ public class MovingInteractableItem : MonoBehaviour
     private void CreateSourceAndPlay(AudioClip aClip)
     {
         // A new AudioSource is added on every call and the clip uses 3D blending at this object.
-        AudioSource aSource = gameObject.AddComponent<AudioSource>() as AudioSource;
+        AudioSource aSource = gameObject.AddComponent<AudioSource>();
         aSource.spatialBlend = 1;
         aSource.clip = aClip;
         aSource.Play();

@@ -119,9 +119,7 @@ public class PlayerMobile : MonoBehaviour
 
     private int GetCurrentMinute()
     {
-        float currentTime = GameManager.timeManager.GetCurrentTime() / 60;
-
-        return currentMinute + (int)currentTime;
+        return currentMinute + GameManager.timeManager.GetCurrentTime() / 60;
     }
 
     public void TamaraMessage()
@@ -141,8 +139,8 @@ public class PlayerMobile : MonoBehaviour
     private void SMSSound()
     {
         // Two sources are added on every message and never removed.
-        AudioSource aSource = gameObject.AddComponent<AudioSource>() as AudioSource;
-        AudioSource aSource2 = gameObject.AddComponent<AudioSource>() as AudioSource;
+        AudioSource aSource = gameObject.AddComponent<AudioSource>();
+        AudioSource aSource2 = gameObject.AddComponent<AudioSource>();
 
         aSource.clip = (AudioClip)Resources.Load("Sounds/SMS");
         aSource2.clip = (AudioClip)Resources.Load("Sounds/Vibration");

@@ -40,10 +40,10 @@ public class TimeManager : MonoBehaviour
         tamara = GameObject.Find("Tamara");
         tamaraAnim = tamara.GetComponent<Animator>();
 
-        endingCollider = GameObject.Find("EndingCollider").gameObject;
+        endingCollider = GameObject.Find("EndingCollider");
         endingCollider.SetActive(false);
 
-        endingImage = GameObject.Find("EndingFadeScreen").gameObject;
+        endingImage = GameObject.Find("EndingFadeScreen");
         endingImage.SetActive(false);
     }
 
