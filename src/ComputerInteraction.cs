@@ -11,16 +11,16 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
     
     private ComputerKeyboardInput computerKeyboardInput;
 
-    private char c;
+    private char apartmentNumber;
 
 	void Start ()
     {
         computerScreen = gameObject.transform.Find(gameObject.name + "Screen").gameObject;
         // The seventh character of the object name is the apartment digit, so names must follow
         // the obj_apN pattern.
-        c = gameObject.name[6];
+        apartmentNumber = gameObject.name[6];
 
-        string processedObjectToFind = "obj_ap" + c + "_ComputerInteractionComponents/obj_ap" + c + "_ComputerCanvas/obj_ap" + c + "_loginScreen/obj_ap" + c + "_loginInputField";
+        string processedObjectToFind = "obj_ap" + apartmentNumber + "_ComputerInteractionComponents/obj_ap" + apartmentNumber + "_ComputerCanvas/obj_ap" + apartmentNumber + "_loginScreen/obj_ap" + apartmentNumber + "_loginInputField";
 
         computerKeyboardInput = computerScreen.transform.Find(processedObjectToFind).gameObject.AddComponent<ComputerKeyboardInput>();
         computerKeyboardInput.computerInteractionParent = this;
@@ -29,7 +29,7 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
         computerKeyboardInput.enabled = false;
 
         // Apartment 1 gets one password and every other apartment the other.
-        if (c.ToString() == "1")
+        if (apartmentNumber.ToString() == "1")
         {
             computerKeyboardInput.correctPassword = "MITSY";
         }
@@ -61,7 +61,7 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
 
     public void Interact()
     {
-        Transform computerInteractionComponents = computerScreen.transform.Find("obj_ap" + c + "_ComputerInteractionComponents");
+        Transform computerInteractionComponents = computerScreen.transform.Find("obj_ap" + apartmentNumber + "_ComputerInteractionComponents");
 
         PlayerController.firstPersonController.enabled = false;
         computerKeyboardInput.enabled = true;
@@ -71,7 +71,7 @@ public class ComputerInteraction : MonoBehaviour, IInteractable
         pressEscToStop = Instantiate(Resources.Load("CanvasForPressEscToStop")) as GameObject;
 
         // The camera offset differs per apartment: apartment 1 steps along z, the others along x.
-        if (c.ToString() == "1")
+        if (apartmentNumber.ToString() == "1")
         {
             PlayerController.secondCameraController.AddSecondCamera(new Vector3(computerInteractionComponents.position.x, computerInteractionComponents.position.y, computerInteractionComponents.position.z + 1), computerInteractionComponents.forward);
         }

@@ -23,10 +23,10 @@ public class ComputerKeyboardInput : MonoBehaviour
 
     void Update()
     {
-        KeyIfs();
+        HandleKeys();
     }
 
-    private void KeyIfs()
+    private void HandleKeys()
     {
         if (Input.GetKeyDown(KeyCode.Return))
         {
@@ -65,9 +65,9 @@ public class ComputerKeyboardInput : MonoBehaviour
     {
         // The seventh character of the name gives the apartment digit used in the sibling object
         // name.
-        char c = gameObject.name[6];
+        char apartmentNumber = gameObject.name[6];
 
-        transform.parent.parent.Find("obj_ap" + c +"_ComputerbaggrundImage").gameObject.SetActive(true);
+        transform.parent.parent.Find("obj_ap" + apartmentNumber +"_ComputerbaggrundImage").gameObject.SetActive(true);
         gameObject.transform.parent.gameObject.SetActive(false);
     }
 

@@ -60,7 +60,7 @@ public class DialogueController : MonoBehaviour {
 	// Sender respons til selve dialogTree
 	public void ResponseChoice (int response) {
 		// Jumps to the item that the chosen response points at; a target outside the tree throws.
-		currentDialogueItem = currentDialogueTree.GetDialogueItem (currentDialogueItem).GetResponse (response).GetresponseTarget();
+		currentDialogueItem = currentDialogueTree.GetDialogueItem (currentDialogueItem).GetResponse (response).GetResponseTarget();
 		UpdateDialogueItemDisplay ();
 	}
 
@@ -139,7 +139,7 @@ public class DialogueController : MonoBehaviour {
 
     void JohannaActivateCollider()
     {
-        johannaController.ActivateController();
+        johannaController.ActivateCollider();
     }
 
     void JohannaStartSound() {

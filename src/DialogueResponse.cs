@@ -19,7 +19,7 @@ public class DialogueResponse {
 	}
 
     // Indlæser index der skal bruges til at sende en besked til npcen
-	public int GetresponseTarget() {
+	public int GetResponseTarget() {
 		return responseTarget;
 	}
 }

@@ -69,7 +69,7 @@ public class DoorInteraction : MonoBehaviour, IInteractable
         // away.
         if (lookIfMobileIsNotVisible == true && GameManager.playerMobile.GetVisibility() == false)
         {
-            DoSomething();
+            UseDoor();
             lookIfMobileIsNotVisible = false;
         }
     }
@@ -92,11 +92,11 @@ public class DoorInteraction : MonoBehaviour, IInteractable
         }
         else
         {
-            DoSomething();
+            UseDoor();
         }
     }
 
-    public void DoSomething()
+    public void UseDoor()
     {
         if (locked == false && dialogueAvailable == true)
         {

@@ -29,11 +29,11 @@ public class ForcetInteraction : MonoBehaviour, IInteractable
     {
         if (vand.isPlaying == true)
         {
-            RaycastionOne();
+            RaycastingOne();
         }
     }
 
-    private void RaycastionOne()
+    private void RaycastingOne()
     {
         // Only hits within 5 units change volume; with no hit the previous volume is kept.
         if (Physics.Raycast(transform.position, PlayerController.playerLocation.position - transform.position, out whatIHit, 5))

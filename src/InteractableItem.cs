@@ -44,7 +44,7 @@ public class InteractableItem : MonoBehaviour, IInteractable
         // Raycasting stops so E during inspection is not read as a new interaction; EndLife turns
         // it back on.
         PlayerController.raycastingScript.SetRaycasting(false);
-        CreateInteracableItem(highPolyVersion);
+        CreateInteractableItem(highPolyVersion);
         // Deactivated only after the copy is made, because the fallback path instantiates this
         // very object.
         this.gameObject.SetActive(false);
@@ -67,11 +67,11 @@ public class InteractableItem : MonoBehaviour, IInteractable
         script.secondCamera.cullingMask = 256;
         script.secondCamera.depth = 1;
 
-        CreateNewPointLight(newCameraObj);
-        AddEdgeDectection(newCameraObj);
+        CreateNewDirectionalLight(newCameraObj);
+        AddEdgeDetection(newCameraObj);
     }
 
-    private void AddEdgeDectection(GameObject gameObj)
+    private void AddEdgeDetection(GameObject gameObj)
     {
         EdgeDetection edgeDetect = gameObj.AddComponent<EdgeDetection>();
         edgeDetect.mode = EdgeDetection.EdgeDetectMode.RobertsCrossDepthNormals;
@@ -88,17 +88,16 @@ public class InteractableItem : MonoBehaviour, IInteractable
         aAlias.shaderFXAAIII = Shader.Find("Hidden/FXAA III (Console)");
     }
 
-    private void CreateNewPointLight(GameObject newGameObject)
+    private void CreateNewDirectionalLight(GameObject newGameObject)
     {
         Light newLight = newGameObject.AddComponent<Light>();
-        // Directional despite the method name; it lights only layer 8 so the held item is lit the
-        // same wherever the player stands.
+        // Lights only layer 8, so the held item is lit the same wherever the player stands.
         newLight.type = LightType.Directional;
         newLight.intensity = 0.7f;
         newLight.cullingMask = 256;
     }
 
-    private void CreateInteracableItem(bool searchForHighVersion)
+    private void CreateInteractableItem(bool searchForHighVersion)
     {
         // One unit straight ahead of the player transform.
         Vector3 newPosition = PlayerController.playerLocation.position + PlayerController.playerLocation.forward;
@@ -155,7 +154,7 @@ public class InteractableItem : MonoBehaviour, IInteractable
             }
 
             // Kept so EndLife can reactivate the hidden world object.
-            script.parent = this.gameObject;
+            script.originalItem = this.gameObject;
 
             script.resetRotation = spawnRotation;
 
@@ -167,7 +166,7 @@ public class InteractableItem : MonoBehaviour, IInteractable
         {
             MovingInteractableItem script = newModel.AddComponent<MovingInteractableItem>();
 
-            script.parent = this.gameObject;
+            script.originalItem = this.gameObject;
 
             script.resetRotation = spawnRotation;
 

@@ -64,7 +64,7 @@ public class JohannaController : MonoBehaviour
     /// <summary>
     /// The collider is enabled here, so the trigger stays off until activated.
     /// </summary>
-    public void ActivateController()
+    public void ActivateCollider()
     {
         this.gameObject.GetComponent<Collider>().enabled = true;
     }

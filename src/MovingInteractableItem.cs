@@ -10,7 +10,7 @@ public class MovingInteractableItem : MonoBehaviour
     float rotateSpeed = 2;
     public Vector3 resetRotation;
 
-    public GameObject parent;
+    public GameObject originalItem;
     GameObject pressEToStop;
 
     public Camera secondCamera;
@@ -93,7 +93,7 @@ public class MovingInteractableItem : MonoBehaviour
     {
         PlayerController.firstPersonController.enabled = true;
         PlayerController.raycastingScript.SetRaycasting(true);
-        parent.SetActive(true);
+        originalItem.SetActive(true);
         Destroy(secondCamera.gameObject);
         Destroy(pressEToStop);
         Destroy(gameObject);

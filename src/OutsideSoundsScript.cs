@@ -74,13 +74,13 @@ public class OutsideSoundsScript : MonoBehaviour
     private void CreateNewAudioSources()
     {
         // One source per clip, so adding a clip also needs a matching case in
-        // SetAudioSouceSettings.
+        // SetAudioSourceSettings.
         aSources = new AudioSource[aClips.Length];
 
         for (int i = 0; i < aSources.Length; i++)
         {
             aSources[i] = gameObject.AddComponent<AudioSource>();
-            SetAudioSouceSettings(aSources[i], i);
+            SetAudioSourceSettings(aSources[i], i);
             aSources[i].clip = aClips[i];
             aSources[i].Play();
         }
@@ -95,7 +95,7 @@ public class OutsideSoundsScript : MonoBehaviour
         };
     }
 
-    private void SetAudioSouceSettings(AudioSource aSource, int AudioSourceNumber)
+    private void SetAudioSourceSettings(AudioSource aSource, int AudioSourceNumber)
     {
 
 
@@ -111,13 +111,13 @@ public class OutsideSoundsScript : MonoBehaviour
         }
     }
 
-    private void ChangeAudioSourceSettings(AudioSource aSource, bool loop, float volume, int threeDSettings, float range, AudioRolloffMode roolOff)
+    private void ChangeAudioSourceSettings(AudioSource aSource, bool loop, float volume, int threeDSettings, float range, AudioRolloffMode rollOff)
     {
         aSource.loop = loop;
         aSource.volume = volume;
         aSource.spatialBlend = threeDSettings;
         aSource.maxDistance = range;
-        aSource.rolloffMode = roolOff;
+        aSource.rolloffMode = rollOff;
     }
 
     /// <summary>

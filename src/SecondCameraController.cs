@@ -70,17 +70,17 @@ public class SecondCameraController : MonoBehaviour
         // the original.
         movePlayerScript.cameraGameObject.tag = "MainCamera";
 
-        AddEdgeDectection();
+        AddEdgeDetection();
     }
 
-    private void AddEdgeDectection()
+    private void AddEdgeDetection()
     {
-        EdgeDetection c = newCamera.gameObject.AddComponent<EdgeDetection>();
-        c.mode = EdgeDetection.EdgeDetectMode.RobertsCrossDepthNormals;
-        c.sensitivityNormals = 0.6f;
+        EdgeDetection edgeDetect = newCamera.gameObject.AddComponent<EdgeDetection>();
+        edgeDetect.mode = EdgeDetection.EdgeDetectMode.RobertsCrossDepthNormals;
+        edgeDetect.sensitivityNormals = 0.6f;
         // Shaders are found by name at runtime, so they must be included in the build or Find
         // returns null.
-        c.edgeDetectShader = Shader.Find("Hidden/EdgeDetect");
+        edgeDetect.edgeDetectShader = Shader.Find("Hidden/EdgeDetect");
 
 
         Antialiasing aa = newCamera.gameObject.AddComponent<Antialiasing>();

@@ -50,9 +50,9 @@ public class RuleTests
                 try { item = tree.GetDialogueItem(i); }
                 catch (System.IndexOutOfRangeException) { break; }
                 for (int r = 0; item != null && r < item.GetNumberOfResponses(); r++)
-                    Assert.NotNull(tree.GetDialogueItem(item.GetResponse(r).GetresponseTarget()));
+                    Assert.NotNull(tree.GetDialogueItem(item.GetResponse(r).GetResponseTarget()));
             }
-        Assert.Equal("/*END", trees[1].GetDialogueItem(trees[1].GetDialogueItem(8).GetResponse(0).GetresponseTarget()).GetMessage());
+        Assert.Equal("/*END", trees[1].GetDialogueItem(trees[1].GetDialogueItem(8).GetResponse(0).GetResponseTarget()).GetMessage());
     }
 
     [Fact]
